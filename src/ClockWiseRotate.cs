@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class ClockWiseRotate : MonoBehaviour {
+
+	private float xRotation=100;
+	// Use this for initialization
+	void Start () {
+
+
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Rotation stops outside Game even when timeScale is 1.
+		if (GUIManager.Instance.currentState == GUIManager.MainStates.Game) {
+			transform.Rotate (new Vector3 (0, xRotation * Time.deltaTime, 0));
+		}
+	}
+}
