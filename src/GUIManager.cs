@@ -98,6 +98,12 @@ public class GUIManager : MonoBehaviour
 		Invoke("CallAd",3f);
     }
 
+	// The StartApp ad, 3 s of scaled time after Start: 3 s into the first round
+	void CallAd ()
+	{
+		ShowAds.ShowStartApp ();
+	}
+
 	// Update is called once per frame
 	void Update ()
 	{
