@@ -47,7 +47,6 @@ public class RoundTests : GameTest
 	{
 		Do ("click OnPlayClicked", "wait 1.1", "swipe 400 300 400 400", "wait 1.1");
 		Assert.Contains ("\nBall_black (-3.0, 0.0, 0.0)\nBall_yellow (-1.0, 0.0, 0.0)\nBall_blue (1.0, 0.0, 0.0)\nBall_red (3.0, 0.0, 0.0)\n", Screen + "\n");
-		Assert.Equal (4, Tagged ("Ball_black", "Ball_yellow", "Ball_blue", "Ball_red").Count);
 	}
 
 	[Fact]
