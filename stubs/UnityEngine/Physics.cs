@@ -98,9 +98,11 @@ namespace UnityEngine
 		/// <summary>The first scene camera tagged MainCamera.</summary>
 		public static Camera main {
 			get {
-				foreach (var g in GameObject.FindGameObjectsWithTag ("MainCamera"))
-					if (g.GetComponent<Camera> () != null)
-						return g.GetComponent<Camera> ();
+				foreach (var g in GameObject.FindGameObjectsWithTag ("MainCamera")) {
+					var camera = g.GetComponent<Camera> ();
+					if (camera != null)
+						return camera;
+				}
 				return null;
 			}
 		}
