@@ -10,8 +10,8 @@ public class BukectMovement : MonoBehaviour {
 	void Start ()
 	{
 		// Read once at spawn, so each bucket keeps the speed band it was created in for its whole
-		// life.
-		loadtime = Time.timeSinceLevelLoad;
+		// life; counted from the start of the current game.
+		loadtime = Time.timeSinceLevelLoad - GUIManager.Instance.gameStartTime;
 		Debug.Log ("Start time" + loadtime);
     }
 
@@ -19,7 +19,7 @@ public class BukectMovement : MonoBehaviour {
 	{
 		if (GUIManager.Instance.currentState == GUIManager.MainStates.Game) 
 		{
-			// Under 60 seconds since level load the speed is 8.5, under 150 it is 9, and after
+			// Under 60 seconds into the game the speed is 8.5, under 150 it is 9, and after
 			// that 10; a bucket spawned at 100 seconds moves at 9 units per second.
 			if (loadtime < 60)
 			{

@@ -58,6 +58,8 @@ public class GUIManager : MonoBehaviour
 	public string shareURL;
 	public string storeURL;
 	private float totalTime = 60;
+	// Time since level load when the current game began; buckets pick their speed by the time since then
+	public float gameStartTime;
 
 	/// <summary>
 	/// Set in Awake by the last GUIManager to wake, so other scripts must not read it before then.
@@ -382,6 +384,7 @@ public class GUIManager : MonoBehaviour
 		currentState = MainStates.Game;
 		Time.timeScale = 1;
 		score = 0;
+		gameStartTime = Time.timeSinceLevelLoad;
 		ScoreText.text = "" + 0;
 		// onMusic true means the player turned music off; this calls the handler that stops the
 		// audio.
@@ -543,6 +546,7 @@ public class GUIManager : MonoBehaviour
 		totalTime = 60;
 		showtimetext.text = "" + "";
 		score = 0;
+		gameStartTime = Time.timeSinceLevelLoad;
 		if (onMusic) {
 			OnBackMusicOnClicked ();
 		} else {

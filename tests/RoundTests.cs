@@ -135,13 +135,18 @@ public class RoundTests : GameTest
 	}
 
 	[Fact]
-	public void BucketSpawnedAfterSixtySecondsMovesAtNine ()
+	public void BucketSpawnedAfterSixtySecondsOfTheGameMovesAtNine ()
 	{
 		Do ("click OnPlayClicked", "wait 61.1");
 		var bucket = Tagged (bucketTags).Find (b => b.transform.position.x > 39).transform;
 		float x = bucket.position.x;
 		Do ("wait 0.5");
 		Assert.Equal (4.5f, x - bucket.position.x, 1);
+		Do ("wait 1", "click OnRestartClicked", "wait 1.05");
+		bucket = Tagged (bucketTags).Find (b => b.transform.position.x > 39).transform;
+		x = bucket.position.x;
+		Do ("wait 1");
+		Assert.Equal (8.5f, x - bucket.position.x, 1);
 	}
 
 	[Fact]
