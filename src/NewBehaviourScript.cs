@@ -74,6 +74,7 @@ public class NewBehaviourScript : MonoBehaviour {
 				rg = currBall.GetComponent<Rigidbody> ();
 
 				totalpowerx = powerx * Forcex * Screen.height / 50; // Calculate Force to be applied on x
+				totalpowerx = Mathf.Clamp (totalpowerx, -37f, 37f); // Restricting the x force from -37 to 37, the z force's top
 				totalpowery = powery * Forcey * Screen.height / 50; // Calculate Force to be applied on y
 				totalpowery = Mathf.Clamp (totalpowery, 15f, 200f); // Restricting the y force from 15 to 200
 				// A zero dt becomes infinity and clamps to 37. With powerz 200, any swipe under

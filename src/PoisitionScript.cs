@@ -97,9 +97,10 @@ public class PoisitionScript : MonoBehaviour {
 
 				rg = currBall.GetComponent<Rigidbody> ();
 
-				// X is not clamped: powerx 200, a 10 px swipe and height 1000 give 200*10*1000/50
+				// Before clamping, powerx 200, a 10 px swipe and height 1000 give 200*10*1000/50
 				// = 40000.
 				totalpowerx = powerx * Forcex * Screen.height / 50; // Calculate Force to be applied on x
+				totalpowerx = Mathf.Clamp (totalpowerx, -37f, 37f); // Restricting the x force from -37 to 37, the z force's top
 				totalpowery = powery * Forcey * Screen.height / 50; // Calculate Force to be applied on y
 				// On a 1000 px screen, a one pixel upward swipe already gives 2000, so it is
 				// clamped to 200; downward or zero swipes give 15.

@@ -40,6 +40,9 @@ public class RoundTests : GameTest
 		Assert.True (balls[0].transform.position.y > 10 && balls[0].transform.position.z > 3);
 		Do ("wait 4");
 		Assert.Equal (new[] { balls[1] }, Tagged ("Ball_red"));
+		Do ("swipe 340 300 440 400");
+		var sideways = Tagged ("Ball_yellow")[0].GetComponent<Rigidbody> ().velocity;
+		Assert.True (sideways.x > 0 && sideways.x <= sideways.z);
 	}
 
 	[Fact]

@@ -39,8 +39,8 @@ public class ScriptSceneTests
 		var thrower = new GameObject ("Thrower").AddComponent<NewBehaviourScript> ();
 		thrower.transform.position = new Vector3 (0, -3, 0);
 		thrower.Ball_blueprefab = new GameObject ("Ball_blue", false) { tag = "Ball_blue" };
-		Example.Command ("swipe 400 300 400 400");
-		Assert.True (body.velocity.y > 0 && body.velocity.z > 0);
+		Example.Command ("swipe 400 300 500 400");
+		Assert.True (body.velocity.y > 0 && body.velocity.z > 0 && body.velocity.x <= body.velocity.z);
 		Example.Command ("wait 1.1");
 		Assert.Equal (new Vector3 (0, -3, 0).ToString (), GameObject.FindGameObjectsWithTag ("Ball_blue")[1].transform.position.ToString ());
 	}
