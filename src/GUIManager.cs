@@ -250,9 +250,11 @@ public class GUIManager : MonoBehaviour
 				GameOverScreen.SetActive (true);
 				aS.enabled = true;
 				aS.Stop();
-				// A negative score is not shown, so the game over screen can keep an older value.
+				// A negative score is shown as 0.
 				if (score >= 0) {
 					ScoreTextOver.text = "" + score;
+				} else {
+					ScoreTextOver.text = "" + 0;
 				}
 				HighScoretextOver.text ="" + highcoreUpdate();
 			}
