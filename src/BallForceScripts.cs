@@ -21,9 +21,8 @@ public class BallForceScripts : MonoBehaviour
 	{
 
 		if(Input.GetButtonDown("Fire1")){
-		// The force is scaled by the frame time of the click frame, so a slow frame throws harder
-		// than a fast one.
-		rg.AddForce(new Vector3(0,powerY,powerZ) * Time.deltaTime);
+		// The force is scaled by the physics step, so a throw is as strong at any frame rate.
+		rg.AddForce(new Vector3(0,powerY,powerZ) * Time.fixedDeltaTime);
 		}
 		
 	

@@ -12,6 +12,8 @@ namespace UnityEngine
 		/// <summary>The frame time × timeScale.</summary>
 		public static float deltaTime { get; internal set; }
 		public static float timeScale = 1;
+		/// <summary>The physics step: Engine.Frame moves the bodies once a frame of 1/60 s.</summary>
+		public static float fixedDeltaTime = 1 / 60f;
 		/// <summary>Scaled time since the scene was built.</summary>
 		public static float timeSinceLevelLoad { get; internal set; }
 	}
