@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1, 7, 9, 10, 11 and 13: the menus, pause, the quit dialog, music, share and rate, the back key.</summary>
+/// <summary>The menus, pause, the quit dialog, music, share and rate, the back key.</summary>
 public class MenuTests : GameTest
 {
 	[Fact]

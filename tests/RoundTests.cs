@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 2 to 6, 8 and 12: a round, throwing, catching, the clock, the best score and what follows.</summary>
+/// <summary>A round, throwing, catching, the clock, the best score and what follows.</summary>
 public class RoundTests : GameTest
 {
 	static readonly string[] bucketTags = { "Bukect_red", "Bukect_yellow", "Bukect_blue", "Bukect_black" };

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 14 to 16: scripts that the main scene does not hold, each in a small scene of its own.</summary>
+/// <summary>Scripts that the main scene does not hold, each in a small scene of its own.</summary>
 public class ScriptSceneTests
 {
 	static Rigidbody Ball (string tag)
