@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ClockWiseRotate : MonoBehaviour {
 
-	private float xRotation=100;
+	private float yRotation=100;
 	// Use this for initialization
 	void Start () {
 
@@ -14,7 +14,7 @@ public class ClockWiseRotate : MonoBehaviour {
 	void Update () {
 		// Rotation stops outside Game even when timeScale is 1.
 		if (GUIManager.Instance.currentState == GUIManager.MainStates.Game) {
-			transform.Rotate (new Vector3 (0, xRotation * Time.deltaTime, 0));
+			transform.Rotate (new Vector3 (0, yRotation * Time.deltaTime, 0));
 		}
 	}
 }
