@@ -6,13 +6,13 @@ public class BukectMovement : MonoBehaviour {
 	float moveSpeed=8.5f;
 	float movespeed2 = 9f;
 	float movespeed3 = 10f;
-	float loadtime;
+	float spawnTime;
 	void Start ()
 	{
 		// Read once at spawn, so each bucket keeps the speed band it was created in for its whole
 		// life; counted from the start of the current game.
-		loadtime = Time.timeSinceLevelLoad - GUIManager.Instance.gameStartTime;
-		Debug.Log ("Start time" + loadtime);
+		spawnTime = Time.timeSinceLevelLoad - GUIManager.Instance.gameStartTime;
+		Debug.Log ("Start time" + spawnTime);
     }
 
 	void Update ()
@@ -21,7 +21,7 @@ public class BukectMovement : MonoBehaviour {
 		{
 			// Under 60 seconds into the game the speed is 8.5, under 150 it is 9, and after
 			// that 10; a bucket spawned at 100 seconds moves at 9 units per second.
-			if (loadtime < 60)
+			if (spawnTime < 60)
 			{
 				transform.Translate (new Vector3 (-1, 0, 0) * moveSpeed * Time.deltaTime);
 				if (gameObject.tag == "Bukect_red" || gameObject.tag == "Bukect_black" || gameObject.tag == "Bukect_yellow" || gameObject.tag == "Bukect_blue")
@@ -31,7 +31,7 @@ public class BukectMovement : MonoBehaviour {
 					Destroy (gameObject, 12f); //duration
 				}
 			}
-			else if (loadtime < 150) 
+			else if (spawnTime < 150) 
 			{
 				transform.Translate (new Vector3 (-1, 0, 0) * movespeed2 * Time.deltaTime);
 				if (gameObject.tag == "Bukect_red" || gameObject.tag == "Bukect_black" || gameObject.tag == "Bukect_yellow" || gameObject.tag == "Bukect_blue") 
@@ -41,7 +41,7 @@ public class BukectMovement : MonoBehaviour {
 					Destroy (gameObject, 8f); //duration
 				}
 			} 
-			else if (loadtime >= 150) 
+			else if (spawnTime >= 150) 
 			{
 				transform.Translate (new Vector3 (-1, 0, 0) * movespeed3 * Time.deltaTime);
 				if (gameObject.tag == "Bukect_red" || gameObject.tag == "Bukect_black" || gameObject.tag == "Bukect_yellow" || gameObject.tag == "Bukect_blue") 
