@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 public class NewBehaviourScript : MonoBehaviour {
-	Vector2 sP = new Vector2 (0, 0); // Vector2 to store the startPosition of swipe
+	Vector2 sP = Vector2.zero; // Vector2 to store the startPosition of swipe
 	Vector2 eP = Vector2.zero; // Vector2 to store the endPosition of swipe
 
 	public GameObject Ball_redprefab;

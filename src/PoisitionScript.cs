@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class PoisitionScript : MonoBehaviour {
-	Vector2 sP = new Vector2 (0, 0); // Vector2 to store the startPosition of swipe
+	Vector2 sP = Vector2.zero; // Vector2 to store the startPosition of swipe
 	Vector2 eP = Vector2.zero; // Vector2 to store the endPosition of swipe
 
 	private Rigidbody rg; // Rigidbody variable
